@@ -1,0 +1,30 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class BuildingsSpawn : MonoBehaviour
+{
+	public GameObject BuildingsPrefab;
+
+	public GameObject SpawnTrigger;
+
+	public string TagToSpawn;
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (other.CompareTag("Player"))
+		{
+			GameObject[] array = null;
+			array = GameObject.FindGameObjectsWithTag(TagToSpawn);
+			if (array.Length == 0)
+			{
+				UnityEngine.Object.Instantiate(BuildingsPrefab, BuildingsPrefab.transform.position, BuildingsPrefab.transform.rotation);
+				SpawnTrigger.gameObject.SetActive(false);
+			}
+		}
+	}
+
+	public virtual void Main() { }
+}

@@ -1,0 +1,28 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class CashMain : MonoBehaviour
+{
+	public GameObject BuyItem;
+
+	public GameObject NotEnoughCash;
+
+	public virtual void Update()
+	{
+		if (CashDisplay.gold < 100)
+		{
+			BuyItem.gameObject.SetActive(false);
+		}
+		NotEnoughCash.gameObject.SetActive(true);
+		if (CashDisplay.gold > 99)
+		{
+			BuyItem.gameObject.SetActive(true);
+			NotEnoughCash.gameObject.SetActive(false);
+		}
+	}
+
+	public virtual void Main() { }
+}
