@@ -16,7 +16,7 @@ public class CarButtons : MonoBehaviour
 
 	public string TurboName = "Turbo";
 
-	public virtual void Main()
+	public virtual void OnGUI()
 	{
 		if (GUI.Button(new Rect(Screen.width - 375, Screen.height - 150, 50, 50), TurboName))
 		{
@@ -26,4 +26,6 @@ public class CarButtons : MonoBehaviour
 			BackRightWheel.motorTorque = 40;
 		}
 	}
+
+	public virtual void Main() { }
 }
