@@ -80,15 +80,12 @@ void BuildLevel()
 	Host.Script<AdunionUnityJs>("AdunionUnityJs");
 	Console.WriteLine("More Games at x 695-795, y 370-470");
 	cash = Host.Script<CashDisplay>("CashDisplay");
-	CashBuy100 buy100 = Host.Script<CashBuy100>("CashBuy100");
-	buy100.BuyItem = new GameObject("Buy100Item");
-	buy100.NotEnoughCash = new GameObject("Buy100NotEnoughCash");
-	CashBuy500 buy500 = Host.Script<CashBuy500>("CashBuy500");
-	buy500.BuyItem = new GameObject("Buy500Item");
-	buy500.NotEnoughCash = new GameObject("Buy500NotEnoughCash");
-	CashMain cashMain = Host.Script<CashMain>("CashMain");
-	cashMain.BuyItem = new GameObject("CashMainItem");
-	cashMain.NotEnoughCash = new GameObject("CashMainNotEnoughCash");
+	foreach (Type shop in new[] { typeof(CashBuy100), typeof(CashBuy500), typeof(CashMain) })
+	{
+		dynamic script = Host.Script(shop, shop.Name);
+		script.BuyItem = new GameObject(shop.Name + "Item");
+		script.NotEnoughCash = new GameObject(shop.Name + "NotEnoughCash");
+	}
 	new GameObject("StrayEnemy") { tag = "Enemy" };
 	BuildingsSpawn spawn = Host.Script<BuildingsSpawn>("SpawnTrigger");
 	spawn.BuildingsPrefab = Host.Prefab("Buildings", "Buildings");
