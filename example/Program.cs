@@ -87,14 +87,7 @@ void BuildLevel()
 		script.NotEnoughCash = new GameObject(shop.Name + "NotEnoughCash");
 	}
 	new GameObject("StrayEnemy") { tag = "Enemy" };
-	BuildingsSpawn spawn = Host.Script<BuildingsSpawn>("SpawnTrigger");
-	spawn.BuildingsPrefab = Host.Prefab("Buildings", "Buildings");
-	spawn.SpawnTrigger = spawn.gameObject;
-	spawn.TagToSpawn = "Buildings";
-	BuildingDestroy destroy = Host.Script<BuildingDestroy>("DestroyTrigger");
-	destroy.SpawnTrigger = spawn.gameObject;
-	destroy.TagToDestroy = "Buildings";
-	destroy.StrayEnemyTag = "Enemy";
+	Host.Buildings();
 	CarEnterTrigger enter = Host.Script<CarEnterTrigger>("CarEnterTrigger");
 	enter.VehicleEnterScript = new GameObject("VehicleEnter");
 	enter.VehicleEnterScript.SetActive(false);
@@ -210,6 +203,19 @@ public class Host
 		vehicle.BackLeftWheel = Script<WheelCollider>(name + "BackLeftWheel");
 		vehicle.BackRightWheel = Script<WheelCollider>(name + "BackRightWheel");
 		return vehicle;
+	}
+
+	public static BuildingDestroy Buildings()
+	{
+		BuildingsSpawn spawn = Script<BuildingsSpawn>("SpawnTrigger");
+		spawn.BuildingsPrefab = Prefab("Buildings", "Buildings");
+		spawn.SpawnTrigger = spawn.gameObject;
+		spawn.TagToSpawn = "Buildings";
+		BuildingDestroy destroy = Script<BuildingDestroy>("DestroyTrigger");
+		destroy.SpawnTrigger = spawn.gameObject;
+		destroy.TagToDestroy = "Buildings";
+		destroy.StrayEnemyTag = "Enemy";
+		return destroy;
 	}
 
 	public static GameObject Prefab(string name, string tag)

@@ -68,20 +68,14 @@ public class ScriptTests : Scene
 		Collider player = new GameObject("Player") { tag = "Player" }.AddComponent<Collider>();
 		Collider other = new GameObject("Other").AddComponent<Collider>();
 		GameObject enemy = new GameObject("Enemy") { tag = "Enemy" };
-		BuildingsSpawn spawn = Host.Script<BuildingsSpawn>("SpawnTrigger");
-		spawn.BuildingsPrefab = Host.Prefab("Buildings", "Buildings");
-		spawn.SpawnTrigger = spawn.gameObject;
-		spawn.TagToSpawn = "Buildings";
-		BuildingDestroy destroy = Host.Script<BuildingDestroy>("DestroyTrigger");
-		destroy.SpawnTrigger = spawn.gameObject;
-		destroy.TagToDestroy = "Buildings";
-		destroy.StrayEnemyTag = "Enemy";
-		spawn.gameObject.SendMessage("OnTriggerEnter", other);
+		BuildingDestroy destroy = Host.Buildings();
+		GameObject spawn = destroy.SpawnTrigger;
+		spawn.SendMessage("OnTriggerEnter", other);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Buildings"));
-		spawn.gameObject.SendMessage("OnTriggerEnter", player);
+		spawn.SendMessage("OnTriggerEnter", player);
 		Assert.Single(GameObject.FindGameObjectsWithTag("Buildings"));
-		Assert.False(spawn.gameObject.activeSelf);
-		spawn.gameObject.SendMessage("OnTriggerEnter", player);
+		Assert.False(spawn.activeSelf);
+		spawn.SendMessage("OnTriggerEnter", player);
 		Assert.Single(GameObject.FindGameObjectsWithTag("Buildings"));
 		destroy.gameObject.SendMessage("OnTriggerExit", other);
 		Assert.Single(GameObject.FindGameObjectsWithTag("Buildings"));
@@ -89,7 +83,7 @@ public class ScriptTests : Scene
 		destroy.gameObject.SendMessage("OnTriggerExit", player);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Buildings"));
 		Assert.DoesNotContain(enemy, GameObject.scene);
-		Assert.True(spawn.gameObject.activeSelf);
+		Assert.True(spawn.activeSelf);
 	}
 
 	[Fact]
