@@ -9,6 +9,8 @@ public class BrakeButton : MonoBehaviour
 {
 	private int touchCount;
 
+	private int touchId = -1;
+
 	public Texture2D BrakeTexture;
 
 	public Texture2D BrakeNot;
@@ -22,11 +24,13 @@ public class BrakeButton : MonoBehaviour
 			{
 				CarMain.BrakeHand = 1;
 				BusMain.BusBrakeHand = 1;
+				touchId = touch.fingerId;
 				touchCount++;
 				guiTexture.texture = BrakeNot;
 			}
-			else if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
+			else if (touch.phase == TouchPhase.Ended && touch.fingerId == touchId)
 			{
+				touchId = -1;
 				guiTexture.texture = BrakeTexture;
 				CarMain.BrakeHand = 0;
 				BusMain.BusBrakeHand = 0;

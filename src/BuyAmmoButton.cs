@@ -9,6 +9,8 @@ public class BuyAmmoButton : MonoBehaviour
 {
 	private int touchCount;
 
+	private int touchId = -1;
+
 	public Texture2D BuyAmmo;
 
 	public Texture2D BuyAmmoOff;
@@ -27,10 +29,13 @@ public class BuyAmmoButton : MonoBehaviour
 				UnityEngine.Object.Instantiate(AmmoPrefab, MyPlayer.transform.position, MyPlayer.transform.rotation);
 				touchCount++;
 				guiTexture.texture = BuyAmmoOff;
-			}
-			else if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
-			{
 				CashDisplay.gold -= 100;
+				PlayerPrefs.SetInt("gold", CashDisplay.gold);
+				touchId = touch.fingerId;
+			}
+			else if (touch.phase == TouchPhase.Ended && touch.fingerId == touchId)
+			{
+				touchId = -1;
 				guiTexture.texture = BuyAmmo;
 				touchCount++;
 			}

@@ -9,6 +9,8 @@ public class BuyHealthButton : MonoBehaviour
 {
 	private int touchCount;
 
+	private int touchId = -1;
+
 	public Texture2D BuyHealth;
 
 	public Texture2D BuyHealthOff;
@@ -27,10 +29,13 @@ public class BuyHealthButton : MonoBehaviour
 				UnityEngine.Object.Instantiate(HealthPrefab, MyPlayer.transform.position, MyPlayer.transform.rotation);
 				touchCount++;
 				guiTexture.texture = BuyHealthOff;
-			}
-			else if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
-			{
 				CashDisplay.gold -= 100;
+				PlayerPrefs.SetInt("gold", CashDisplay.gold);
+				touchId = touch.fingerId;
+			}
+			else if (touch.phase == TouchPhase.Ended && touch.fingerId == touchId)
+			{
+				touchId = -1;
 				guiTexture.texture = BuyHealth;
 				touchCount++;
 			}

@@ -33,20 +33,20 @@ public class FlipButton : MonoBehaviour
                 ++touchCount;
                 guiTexture.texture = FlipNot;
             }
+            if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
+            {
+                guiTexture.texture = FlipTexture;
+                BusMain.m_Car.rigidbody.velocity = Vector3.zero;
+                BusMain.m_Car.rigidbody.angularVelocity = Vector3.zero;
+                Vector3 busAngles = BusMain.m_Car.transform.localEulerAngles;
+                busAngles.x = 0f;
+                BusMain.m_Car.transform.localEulerAngles = busAngles;
+                busAngles = BusMain.m_Car.transform.localEulerAngles;
+                busAngles.z = 0f;
+                BusMain.m_Car.transform.localEulerAngles = busAngles;
+                BusMain.m_Car.transform.position = BusMain.m_Car.transform.position + new Vector3(0.0f, 1.6f, 0.0f);
+            }
             ++index;
-        }
-        if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
-        {
-            guiTexture.texture = FlipTexture;
-            BusMain.m_Car.rigidbody.velocity = Vector3.zero;
-            BusMain.m_Car.rigidbody.angularVelocity = Vector3.zero;
-            Vector3 busAngles = BusMain.m_Car.transform.localEulerAngles;
-            busAngles.x = 0f;
-            BusMain.m_Car.transform.localEulerAngles = busAngles;
-            busAngles = BusMain.m_Car.transform.localEulerAngles;
-            busAngles.z = 0f;
-            BusMain.m_Car.transform.localEulerAngles = busAngles;
-            BusMain.m_Car.transform.position = BusMain.m_Car.transform.position + new Vector3(0.0f, 1.6f, 0.0f);
         }
     }
 }

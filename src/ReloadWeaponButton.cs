@@ -9,6 +9,8 @@ public class ReloadWeaponButton : MonoBehaviour
 {
 	private int touchCount;
 
+	private int touchId = -1;
+
 	public Texture2D ReloadTexture;
 
 	public Texture2D ReloadNot;
@@ -32,13 +34,15 @@ public class ReloadWeaponButton : MonoBehaviour
 				FrontRightWheel.localEulerAngles = rightAngles;
 				touchCount++;
 				guiTexture.texture = ReloadTexture;
+				touchId = touch.fingerId;
 			}
 			else
 			{
 				guiTexture.texture = ReloadNot;
 			}
-			if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
+			if (touch.phase == TouchPhase.Ended && touch.fingerId == touchId)
 			{
+				touchId = -1;
 				Vector3 leftAngles = FrontLeftWheel.localEulerAngles;
 				leftAngles.y = 0;
 				FrontLeftWheel.localEulerAngles = leftAngles;

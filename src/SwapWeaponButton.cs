@@ -9,6 +9,8 @@ public class SwapWeaponButton : MonoBehaviour
 {
 	private int touchCount;
 
+	private int touchId = -1;
+
 	public Texture2D SwapTexture;
 
 	public Texture2D SwapNot;
@@ -32,13 +34,15 @@ public class SwapWeaponButton : MonoBehaviour
 				FrontRightWheel.localEulerAngles = rightAngles;
 				touchCount++;
 				guiTexture.texture = SwapTexture;
+				touchId = touch.fingerId;
 			}
 			else
 			{
 				guiTexture.texture = SwapNot;
 			}
-			if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
+			if (touch.phase == TouchPhase.Ended && touch.fingerId == touchId)
 			{
+				touchId = -1;
 				Vector3 leftAngles = FrontLeftWheel.localEulerAngles;
 				leftAngles.y = 0;
 				FrontLeftWheel.localEulerAngles = leftAngles;

@@ -20,7 +20,7 @@ public class CarTests : Scene
 		Frame(TouchPhase.Began, 20, 20);
 		Host.Frame();
 		Assert.Equal(new[] { 100f, 100f, 100f, 100f }, new[] { car.BackLeftWheel.brakeTorque, car.BackRightWheel.brakeTorque, bus.BackLeftWheel.brakeTorque, bus.BackRightWheel.brakeTorque });
-		Frame(TouchPhase.Ended, 20, 20);
+		Frame(TouchPhase.Ended, 300, 300);
 		Host.Frame();
 		Assert.Equal(new[] { 0f, 0f, 0f, 0f }, new[] { car.BackLeftWheel.brakeTorque, car.BackRightWheel.brakeTorque, bus.BackLeftWheel.brakeTorque, bus.BackRightWheel.brakeTorque });
 	}
@@ -72,7 +72,8 @@ public class CarTests : Scene
 		Assert.Equal(new Vector3(0, 1.6f, 0), car.transform.position);
 		Assert.Equal(new[] { Vector3.zero, Vector3.zero }, new[] { car.rigidbody.velocity, car.rigidbody.angularVelocity });
 		Assert.Equal(new Vector3(10, 20, 30), bus.transform.localEulerAngles);
-		Frame(TouchPhase.Ended, 20, 20);
+		Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(20, 20) }, new Touch { fingerId = 1, position = new Vector2(300, 300) } };
+		Host.Frame();
 		Assert.Equal(new Vector3(0, 20, 0), bus.transform.localEulerAngles);
 		Assert.Equal(new Vector3(0, 1.6f, 0), bus.transform.position);
 		Assert.Equal(new[] { Vector3.zero, Vector3.zero }, new[] { bus.rigidbody.velocity, bus.rigidbody.angularVelocity });

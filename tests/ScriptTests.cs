@@ -53,13 +53,15 @@ public class ScriptTests : Scene
 		Frame(TouchPhase.Began, 20, 20);
 		Assert.Equal(new Vector3(1, 2, 3), GameObject.FindWithTag("Ammo").transform.position);
 		Assert.Null(GameObject.FindWithTag("Health"));
-		Assert.Equal(300, CashDisplay.gold);
-		Frame(TouchPhase.Ended, 20, 20);
+		Assert.Equal(200, PlayerPrefs.GetInt("gold"));
+		Frame(TouchPhase.Ended, 300, 300);
+		Assert.Equal("BuyAmmo", ammo.guiTexture.texture.name);
 		Assert.Equal(200, CashDisplay.gold);
 		Frame(TouchPhase.Began, 110, 20);
-		Frame(TouchPhase.Ended, 110, 20);
+		Frame(TouchPhase.Ended, 300, 300);
 		Assert.NotNull(GameObject.FindWithTag("Health"));
-		Assert.Equal(100, CashDisplay.gold);
+		Assert.Equal("BuyHealth", health.guiTexture.texture.name);
+		Assert.Equal(100, PlayerPrefs.GetInt("gold"));
 	}
 
 	[Fact]
@@ -131,6 +133,9 @@ public class ScriptTests : Scene
 			Frame(TouchPhase.Began, x, 20);
 			Assert.Equal(new[] { angle, angle }, new[] { left.localEulerAngles.y, right.localEulerAngles.y });
 			Frame(TouchPhase.Ended, x, 20);
+			Assert.Equal(new[] { 0f, 0f }, new[] { left.localEulerAngles.y, right.localEulerAngles.y });
+			Frame(TouchPhase.Began, x, 20);
+			Frame(TouchPhase.Ended, 300, 300);
 			Assert.Equal(new[] { 0f, 0f }, new[] { left.localEulerAngles.y, right.localEulerAngles.y });
 		}
 	}
