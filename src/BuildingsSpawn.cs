@@ -16,9 +16,8 @@ public class BuildingsSpawn : MonoBehaviour
 	{
 		if (other.CompareTag("Player"))
 		{
-			GameObject[] array = null;
-			array = GameObject.FindGameObjectsWithTag(TagToSpawn);
-			if (array.Length == 0)
+			GameObject[] buildings = GameObject.FindGameObjectsWithTag(TagToSpawn);
+			if (buildings.Length == 0)
 			{
 				UnityEngine.Object.Instantiate(BuildingsPrefab, BuildingsPrefab.transform.position, BuildingsPrefab.transform.rotation);
 				SpawnTrigger.gameObject.SetActive(false);
