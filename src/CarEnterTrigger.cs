@@ -12,9 +12,9 @@ public class CarEnterTrigger : MonoBehaviour
 
 	public Quaternion rotation;
 
-	public virtual void OnTriggerEnter(Collider Player)
+	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (Player.gameObject.tag == "Player")
+		if (other.gameObject.tag == "Player")
 		{
 			VehicleEnterScript.gameObject.SetActive(true);
 		}
