@@ -47,12 +47,12 @@ public class CarSteeringWheel : MonoBehaviour
 	public virtual void Update()
 	{
 		CarControl.steerMax = (int)wheelAngle;
-		if (!(wheelAngle >= 0))
+		if (wheelAngle < 0)
 		{
 			CarMain.SteerLR = -1;
 			BusMain.BusSteerLR = -1;
 		}
-		if (!(wheelAngle <= 0))
+		if (wheelAngle > 0)
 		{
 			CarMain.SteerLR = -1;
 			BusMain.BusSteerLR = -1;
@@ -60,29 +60,21 @@ public class CarSteeringWheel : MonoBehaviour
 		if (wheelBeingHeld)
 		{
 			Vector2 touchPosition = default(Vector2);
-			int index = 0;
-			Touch[] touches = Input.touches;
-			int length = touches.Length;
-			if (0 < length)
+			foreach (Touch touch in Input.touches)
 			{
-				do
+				if (touch.fingerId == touchId)
 				{
-					if (touches[index].fingerId == touchId)
+					touchPosition = touch.position;
+					if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 					{
-						touchPosition = touches[index].position;
-						if (touches[index].phase == TouchPhase.Ended || touches[index].phase == TouchPhase.Canceled)
-						{
-							wheelBeingHeld = false;
-						}
+						wheelBeingHeld = false;
 					}
-					index++;
 				}
-				while (index < length);
 			}
 			float touchAngle = Vector2.Angle(Vector2.up, touchPosition - wheelCenter);
-			if (!(Vector2.Distance(touchPosition, wheelCenter) <= 20))
+			if (Vector2.Distance(touchPosition, wheelCenter) > 20)
 			{
-				if (!(touchPosition.x <= wheelCenter.x))
+				if (touchPosition.x > wheelCenter.x)
 				{
 					wheelAngle -= touchAngle - wheelTempAngle;
 				}
@@ -91,43 +83,35 @@ public class CarSteeringWheel : MonoBehaviour
 					wheelAngle += touchAngle - wheelTempAngle;
 				}
 			}
-			if (!(wheelAngle <= maximumAngle))
+			if (wheelAngle > maximumAngle)
 			{
 				wheelAngle = maximumAngle;
 			}
-			else if (!(wheelAngle >= 0 - maximumAngle))
+			else if (wheelAngle < -maximumAngle)
 			{
-				wheelAngle = 0 - maximumAngle;
+				wheelAngle = -maximumAngle;
 			}
 			wheelTempAngle = touchAngle;
 		}
 		else
 		{
-			int index2 = 0;
-			Touch[] touches2 = Input.touches;
-			int length2 = touches2.Length;
-			if (0 < length2)
+			foreach (Touch touch in Input.touches)
 			{
-				do
+				if (touch.phase == TouchPhase.Began && wheelPosition.Contains(new Vector2(touch.position.x, Screen.height - touch.position.y)))
 				{
-					if (touches2[index2].phase == TouchPhase.Began && wheelPosition.Contains(new Vector2(touches2[index2].position.x, Screen.height - touches2[index2].position.y)))
-					{
-						wheelBeingHeld = true;
-						wheelTempAngle = Vector2.Angle(Vector2.up, touches2[index2].position - wheelCenter);
-						touchId = touches2[index2].fingerId;
-					}
-					index2++;
+					wheelBeingHeld = true;
+					wheelTempAngle = Vector2.Angle(Vector2.up, touch.position - wheelCenter);
+					touchId = touch.fingerId;
 				}
-				while (index2 < length2);
 			}
 			if (!Mathf.Approximately(0, wheelAngle))
 			{
 				float returnStep = wheelFreeSpeed * Time.deltaTime;
-				if (!(Mathf.Abs(returnStep) <= Mathf.Abs(wheelAngle)))
+				if (Mathf.Abs(returnStep) > Mathf.Abs(wheelAngle))
 				{
 					wheelAngle = 0;
 				}
-				else if (!(wheelAngle <= 0))
+				else if (wheelAngle > 0)
 				{
 					wheelAngle -= returnStep;
 				}
@@ -142,7 +126,7 @@ public class CarSteeringWheel : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		Matrix4x4 matrix = GUI.matrix;
-		GUIUtility.RotateAroundPivot(0 - wheelAngle, wheelPosition.center + deltaPivot);
+		GUIUtility.RotateAroundPivot(-wheelAngle, wheelPosition.center + deltaPivot);
 		GUI.DrawTexture(wheelPosition, wheelTexture);
 		GUI.matrix = matrix;
 	}
