@@ -14,22 +14,18 @@ public class FlipButton : MonoBehaviour
 
     public virtual void Update()
     {
-        int index = 0;
-        Touch touch = new Touch();
-        while (index < Input.touchCount)
+        for (int i = 0; i < Input.touchCount; i++)
         {
-            touch = Input.GetTouch(index);
+            Touch touch = Input.GetTouch(i);
             if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
             {
                 CarMain.m_Car.rigidbody.velocity = Vector3.zero;
                 CarMain.m_Car.rigidbody.angularVelocity = Vector3.zero;
                 Vector3 carAngles = CarMain.m_Car.transform.localEulerAngles;
                 carAngles.x = 0f;
-                CarMain.m_Car.transform.localEulerAngles = carAngles;
-                carAngles = CarMain.m_Car.transform.localEulerAngles;
                 carAngles.z = 0f;
                 CarMain.m_Car.transform.localEulerAngles = carAngles;
-                CarMain.m_Car.transform.position = CarMain.m_Car.transform.position + new Vector3(0.0f, 1.6f, 0.0f);
+                CarMain.m_Car.transform.position += new Vector3(0.0f, 1.6f, 0.0f);
                 ++touchCount;
                 guiTexture.texture = FlipNot;
             }
@@ -40,13 +36,10 @@ public class FlipButton : MonoBehaviour
                 BusMain.m_Car.rigidbody.angularVelocity = Vector3.zero;
                 Vector3 busAngles = BusMain.m_Car.transform.localEulerAngles;
                 busAngles.x = 0f;
-                BusMain.m_Car.transform.localEulerAngles = busAngles;
-                busAngles = BusMain.m_Car.transform.localEulerAngles;
                 busAngles.z = 0f;
                 BusMain.m_Car.transform.localEulerAngles = busAngles;
-                BusMain.m_Car.transform.position = BusMain.m_Car.transform.position + new Vector3(0.0f, 1.6f, 0.0f);
+                BusMain.m_Car.transform.position += new Vector3(0.0f, 1.6f, 0.0f);
             }
-            ++index;
         }
     }
 }
